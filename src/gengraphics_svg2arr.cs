@@ -1,0 +1,107 @@
+namespace gengraphics;
+
+using Aqualis;
+using System;
+
+/// <summary>
+/// svgファイル操作を扱う
+/// [&lt;非[Aqualis]&gt;] [非[AQ]]
+/// </summary>
+[Serializable]
+public class svgfilemaker_aq {
+  internal Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<num0>, Microsoft.FSharp.Core.Unit> wr;
+  internal double scale;
+  internal double cvy;
+  internal double cvx;
+  /// <summary>
+  /// Tuple holds (x list, y list); Item1 is read as y and Item2 as x, so the names are swapped, but
+  /// both are passed to gensvg.polygon in matching order.
+  /// </summary>
+  public void polygon(Tuple<Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>> pp, color.fill fillcolor, color.stroke strokecolor) {
+    var tuple = pp;
+    var x0 = tuple.Item2;
+    var y0 = tuple.Item1;
+    // Each coordinate goes through a per-instance mapping before drawing; the origin shift cvx/cvy
+    // is passed separately to gensvg.
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.gy(this), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.gz(this), x0);
+
+    gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
+  }
+
+  public void polygon(Tuple<Microsoft.FSharp.Collections.FSharpList<num0>, Microsoft.FSharp.Collections.FSharpList<num0>> pp, color.fill fillcolor, color.stroke strokecolor) {
+    var tuple = pp;
+    var x0 = tuple.Item2;
+    var y0 = tuple.Item1;
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(new e.et.ha(this), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(new e.et.hb(this), x0);
+
+    gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
+  }
+
+  public void polygon(Tuple<num1, num1> p, color.fill fillcolor, color.stroke strokecolor) {
+    var tuple = p;
+    var x0 = tuple.Item2;
+    var y0 = tuple.Item1;
+    // With scale exactly 1.0 the arrays are handed over as they are; any other scale takes a loop
+    // over y0.size1 elements, so x0 is assumed to have at least that many.
+    if (this.scale == 1.0) {
+      gensvg.polygon(this.cvx, this.cvy, this.wr, y0, x0, fillcolor, strokecolor);
+    } else {
+      // The loop length comes from y0 only; a shorter x0 is not checked here.
+      ch.d1(y0.size1).Invoke(new e.et.hf(this, strokecolor, fillcolor, x0, y0));
+    }
+  }
+
+  /// <summary>
+  /// The tuple is (x, y, z); Item1 is named z0 and Item3 x0, and gensvg.polygon3D receives them in
+  /// that same reversed order.
+  /// </summary>
+  public void polygon3D(Tuple<Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>> pp, Setting3D p3D, color.fill fillcolor, color.stroke strokecolor) {
+    var tuple = pp;
+    var x0 = tuple.Item3;
+    var y0 = tuple.Item2;
+    var z0 = tuple.Item1;
+    var z1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hg(this), z0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hh(this), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hi(this), x0);
+    gensvg.polygon3D(this.cvx, this.cvy, this.wr, z1, y1, x1, p3D, fillcolor, strokecolor);
+  }
+
+  /// <summary>
+  /// Like the 2D array overload, the loop length is taken from the first element's size1 alone.
+  /// </summary>
+  public void polygon3D(Tuple<num1, num1, num1> p, Setting3D p3D, color.fill fillcolor, color.stroke strokecolor) {
+    var tuple = p;
+    var x0 = tuple.Item3;
+    var y0 = tuple.Item2;
+    var z0 = tuple.Item1;
+    if (this.scale == 1.0) {
+      gensvg.polygon3D(this.cvx, this.cvy, this.wr, z0, y0, x0, p3D, fillcolor, strokecolor);
+    } else {
+      ch.d1(z0.size1).Invoke(new e.et.ho(this, strokecolor, p3D, fillcolor, x0, y0, z0));
+    }
+  }
+}
+
+/// <summary>
+/// svgfile
+/// [&lt;Aqualis&gt;] [AQ] [S]
+/// </summary>
+[Serializable]
+public class svgfile {
+  /// <summary>
+  /// Curried: directory, then file name, then a size pair, then a resolution, then the drawing
+  /// body.
+  /// </summary>
+  public static Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Tuple<double, double>, Microsoft.FSharp.Core.FSharpFunc<double, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<svgfilemaker, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>>>> make(string dir) {
+    return new e.et.hr(dir);
+  }
+  
+  /// <summary>
+  /// The name is built from symbolic values, so it is known only when the generated code runs.
+  /// </summary>
+  public static Microsoft.FSharp.Core.FSharpFunc<Tuple<double, double>, Microsoft.FSharp.Core.FSharpFunc<double, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<svgfilemaker_aq, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>>> make(Microsoft.FSharp.Collections.FSharpList<num0> filename) {
+    return new e.et.hv(filename);
+  }
+}
