@@ -5,6 +5,7 @@ using Microsoft.FSharp.Core;
 namespace gengraphics
 {
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract class Font : IEquatable<Font>, IStructuralEquatable, IComparable<Font>, IComparable, IStructuralComparable
     {
         /// <summary>
@@ -17,9 +18,10 @@ namespace gengraphics
         /// casts below rely on.
         /// </summary>
         internal Font() { }
-        public static Font TimesNewRoman { get { return _unique_TimesNewRoman; } }
+        public static Font TimesNewRoman { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get { return _unique_TimesNewRoman; } }
         public bool IsTimesNewRoman => this is _TimesNewRoman;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static Font NewName(String item)
         {
             return new Name(item);
@@ -37,6 +39,7 @@ namespace gengraphics
         {
             internal readonly String item;
             internal Name(String item) { this.item = item; }
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public String Item => item;
         }
         

@@ -10,12 +10,26 @@ namespace gengraphics {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.ObjectType)]
     public class fill {
       internal Microsoft.FSharp.Core.FSharpOption<System.Tuple<Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0>> oc;
+      /// <summary>
+      /// (r, g, b, opacity), or None for no fill.
+      /// </summary>
+      public fill(Microsoft.FSharp.Core.FSharpOption<System.Tuple<Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0>> oc) {
+        this.oc = oc;
+      }
+      public static readonly fill none = new fill(null);
     }
 
     [global::System.Serializable]
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.ObjectType)]
     public class stroke {
       internal Microsoft.FSharp.Core.FSharpOption<System.Tuple<Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0, Microsoft.FSharp.Collections.FSharpList<Aqualis.num0>>> collw;
+      /// <summary>
+      /// (r, g, b, opacity, line width, dash list), or None for no stroke.
+      /// </summary>
+      public stroke(Microsoft.FSharp.Core.FSharpOption<System.Tuple<Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0, Aqualis.num0, Microsoft.FSharp.Collections.FSharpList<Aqualis.num0>>> collw) {
+        this.collw = collw;
+      }
+      public static readonly stroke none = new stroke(null);
     }
     [global::System.Serializable]
     internal sealed class RoundToInt : FSharpFunc<double,int> {
@@ -63,9 +77,27 @@ namespace gengraphics {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Value)]
     public static Tuple<string, FSharpList<Tuple<double, int, int, int>>>[] Gradation {
       get {
-        return e.ib.of;
+        return colorMap.gradation;
       }
     }
+
+    static Tuple<double, int, int, int> stop(double position, int r, int g, int b) {
+      return new Tuple<double, int, int, int>(position, r, g, b);
+    }
+
+    static readonly FSharpList<Tuple<double, int, int, int>> rainbow = ListModule.OfArray(new[] {
+      stop(0, 255, 0, 0), stop(100.0 / 6, 255, 255, 0), stop(200.0 / 6, 0, 255, 0), stop(300.0 / 6, 0, 255, 255),
+      stop(400.0 / 6, 0, 0, 255), stop(500.0 / 6, 255, 0, 255), stop(100, 255, 0, 0) });
+
+    /// <summary>
+    /// Entries (name, stops), each stop (position on 0..100, r, g, b) in ascending order.
+    /// </summary>
+    static readonly Tuple<string, FSharpList<Tuple<double, int, int, int>>>[] gradation = new[] {
+      Tuple.Create("Gray", ListModule.OfArray(new[] { stop(0, 0, 0, 0), stop(100, 255, 255, 255) })),
+      Tuple.Create("Wave", ListModule.OfArray(new[] { stop(0, 0, 0, 255), stop(50, 255, 255, 255), stop(100, 255, 0, 0) })),
+      Tuple.Create("RainbowCycle", rainbow),
+      Tuple.Create("ComplexLightRainbowCycle", rainbow),
+      Tuple.Create("ComplexVividRainbowCycle", rainbow) };
 
     public static Tuple<byte, byte, byte> RGBColor(int tp, double re, double im, double min0, double max0, int idx) {
       // idx indexes the Gradation table directly, so an index outside it throws.

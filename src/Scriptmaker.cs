@@ -27,4 +27,23 @@ public class range2D
     /// </summary>
     internal double mY;
     internal double mX;
+
+    public range2D(svgfilemaker sv, double x1, double x2, double y1, double y2, double mX, double mY)
+    {
+        this.sv = sv;
+        this.x1 = x1;
+        this.x2 = x2;
+        this.y1 = y1;
+        this.y2 = y2;
+        this.mX = mX;
+        this.mY = mY;
+    }
+
+    /// <summary>
+    /// Hands code this panel's drawGraph, its local origin placed by q.
+    /// </summary>
+    public void plot(Quadrant q, FSharpFunc<drawGraph, Unit> code)
+    {
+        code.Invoke(new drawGraph(sv, x1, x2, y1, y2, mX, mY, q));
+    }
 }

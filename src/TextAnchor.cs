@@ -5,6 +5,7 @@ using Microsoft.FSharp.Core;
 namespace gengraphics
 {
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class TextAnchor : IEquatable<TextAnchor>, IStructuralEquatable, IComparable<TextAnchor>, IComparable, IStructuralComparable
     {
         internal readonly int _tag;
@@ -24,13 +25,13 @@ namespace gengraphics
             this._tag = _tag;
         }
 
-        public static TextAnchor Left => _unique_Left;
+        public static TextAnchor Left { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Left; }
         public bool IsLeft => Tag == 0;
 
-        public static TextAnchor Center => _unique_Center;
+        public static TextAnchor Center { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Center; }
         public bool IsCenter => Tag == 1;
 
-        public static TextAnchor Right => _unique_Right;
+        public static TextAnchor Right { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_Right; }
         public bool IsRight => Tag == 2;
 
         public int Tag => _tag;

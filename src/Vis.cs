@@ -1,7 +1,9 @@
 namespace gengraphics;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Aqualis;
+using Microsoft.FSharp.Collections;
 
 static class vis
 {
@@ -34,4 +36,25 @@ static class vis
             .Zip(ys.Select(y => @this.transY(y)), (x, y) => (x, y))
             .ToArray();
     }
-} 
+
+    /// <summary>
+    /// Draws page points as open paths with no fill, broken where a point is not inside.
+    /// </summary>
+    internal static void polyline(svgfilemaker sv, IEnumerable<(double, double)> points, Func<(double, double), bool> inside, color.stroke stroke)
+    {
+        var run = new List<(double, double)>();
+        foreach (var p in points.Append((double.NaN, double.NaN)))
+        {
+            if (!double.IsNaN(p.Item1) && inside(p))
+            {
+                run.Add(p);
+                continue;
+            }
+            if (run.Count > 1)
+            {
+                sv.polygon(Tuple.Create(ListModule.OfSeq(run.Select(q => q.Item1)), ListModule.OfSeq(run.Select(q => q.Item2))), color.fill.none, stroke);
+            }
+            run.Clear();
+        }
+    }
+}

@@ -23,8 +23,8 @@ public class svgfilemaker_aq {
     var y0 = tuple.Item1;
     // Each coordinate goes through a per-instance mapping before drawing; the origin shift cvx/cvy
     // is passed separately to gensvg.
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.gy(this), y0);
-    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.gz(this), x0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), x0);
 
     gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
   }
@@ -33,8 +33,8 @@ public class svgfilemaker_aq {
     var tuple = pp;
     var x0 = tuple.Item2;
     var y0 = tuple.Item1;
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(new e.et.ha(this), y0);
-    var x1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(new e.et.hb(this), x0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(Microsoft.FSharp.Core.FuncConvert.FromFunc<num0, num0>(v => v * Aqualis_const.D(this.scale)), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(Microsoft.FSharp.Core.FuncConvert.FromFunc<num0, num0>(v => v * Aqualis_const.D(this.scale)), x0);
 
     gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
   }
@@ -49,7 +49,7 @@ public class svgfilemaker_aq {
       gensvg.polygon(this.cvx, this.cvy, this.wr, y0, x0, fillcolor, strokecolor);
     } else {
       // The loop length comes from y0 only; a shorter x0 is not checked here.
-      ch.d1(y0.size1).Invoke(new e.et.hf(this, strokecolor, fillcolor, x0, y0));
+      scaled(y0, y0.size1, y1 => scaled(x0, y0.size1, x1 => gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor)));
     }
   }
 
@@ -62,9 +62,9 @@ public class svgfilemaker_aq {
     var x0 = tuple.Item3;
     var y0 = tuple.Item2;
     var z0 = tuple.Item1;
-    var z1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hg(this), z0);
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hh(this), y0);
-    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(new e.et.hi(this), x0);
+    var z1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), z0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
+    var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), x0);
     gensvg.polygon3D(this.cvx, this.cvy, this.wr, z1, y1, x1, p3D, fillcolor, strokecolor);
   }
 
@@ -79,8 +79,20 @@ public class svgfilemaker_aq {
     if (this.scale == 1.0) {
       gensvg.polygon3D(this.cvx, this.cvy, this.wr, z0, y0, x0, p3D, fillcolor, strokecolor);
     } else {
-      ch.d1(z0.size1).Invoke(new e.et.ho(this, strokecolor, p3D, fillcolor, x0, y0, z0));
+      scaled(z0, z0.size1, z1 => scaled(y0, z0.size1, y1 => scaled(x0, z0.size1, x1 => gensvg.polygon3D(this.cvx, this.cvy, this.wr, z1, y1, x1, p3D, fillcolor, strokecolor))));
     }
+  }
+
+  /// <summary>
+  /// Hands code an array from ch.d1 holding the first n elements of a, multiplied by the scale.
+  /// </summary>
+  void scaled(num1 a, int n, Action<num1> code) {
+    ch.d1(n).Invoke(Microsoft.FSharp.Core.FuncConvert.FromAction<num1>(b => {
+      for (int i = 0; i < n; i++) {
+        b[i] = a[i] * Aqualis_const.D(this.scale);
+      }
+      code(b);
+    }));
   }
 }
 
@@ -95,13 +107,15 @@ public class svgfile {
   /// body.
   /// </summary>
   public static Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Tuple<double, double>, Microsoft.FSharp.Core.FSharpFunc<double, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<svgfilemaker, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>>>> make(string dir) {
-    return new e.et.hr(dir);
+    return Microsoft.FSharp.Core.FuncConvert.FromFunc<string, Tuple<double, double>, double, Microsoft.FSharp.Core.FSharpFunc<svgfilemaker, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>((name, size, scale, code) =>
+      gensvg.file(System.IO.Path.Combine(dir, name), size, wr => code.Invoke(new svgfilemaker { wr = wr, cvx = size.Item1, cvy = size.Item2, scale = scale })));
   }
   
   /// <summary>
   /// The name is built from symbolic values, so it is known only when the generated code runs.
   /// </summary>
   public static Microsoft.FSharp.Core.FSharpFunc<Tuple<double, double>, Microsoft.FSharp.Core.FSharpFunc<double, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<svgfilemaker_aq, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>>> make(Microsoft.FSharp.Collections.FSharpList<num0> filename) {
-    return new e.et.hv(filename);
+    return Microsoft.FSharp.Core.FuncConvert.FromFunc<Tuple<double, double>, double, Microsoft.FSharp.Core.FSharpFunc<svgfilemaker_aq, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>((size, scale, code) =>
+      gensvg.file(string.Concat(filename), size, wr => code.Invoke(new svgfilemaker_aq { wr = wr, cvx = size.Item1, cvy = size.Item2, scale = scale })));
   }
 }

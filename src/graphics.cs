@@ -88,13 +88,13 @@ namespace gengraphics
                 {
                     PlotStyle.Points points = (PlotStyle.Points)style;
                     PointStyle pointStyle = points.item;
-                    return pointStyle.csFill;
+                    return pointStyle.FillStyle;
                 }
                 else if (style.IsLinesPoints)
                 {
                     PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
                     LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.pointStyle.csFill;
+                    return lpStyle.Points.FillStyle;
                 }
                 else
                 {
@@ -114,13 +114,13 @@ namespace gengraphics
                 {
                     PlotStyle.Points points = (PlotStyle.Points)style;
                     PointStyle pointStyle = points.item;
-                    return pointStyle.csStroke;
+                    return pointStyle.StrokeStyle;
                 }
                 else if (style.IsLinesPoints)
                 {
                     PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
                     LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.pointStyle.csStroke;
+                    return lpStyle.Points.StrokeStyle;
                 }
                 else
                 {
@@ -148,7 +148,7 @@ namespace gengraphics
                 {
                     PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
                     LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.lStyle.csStroke;
+                    return lpStyle.Lines.Style;
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace gengraphics
                     // here rather than reach a default.
                     PlotStyle.Lines lines = (PlotStyle.Lines)style;
                     LineStyle lineStyle = lines.item;
-                    return lineStyle.csStroke;
+                    return lineStyle.Style;
                 }
             }
         }
