@@ -44,6 +44,6 @@ public class range2D
     /// </summary>
     public void plot(Quadrant q, FSharpFunc<drawGraph, Unit> code)
     {
-        code.Invoke(new drawGraph(sv, x1, x2, y1, y2, mX, mY, q));
+        code.Invoke(new drawGraph(this, q));
     }
 }

@@ -1,7 +1,6 @@
 namespace gengraphics;
 
 using System;
-using System.Linq;
 using Microsoft.FSharp.Core;
 
 /// <summary>
@@ -13,32 +12,26 @@ using Microsoft.FSharp.Core;
 [Serializable]
 public class drawGraph
 {
-    internal svgfilemaker sv;
-    internal double x1, x2, y1, y2, mX, mY, ox, oy;
+    internal range2D r;
+    internal double ox, oy;
 
-    internal drawGraph(svgfilemaker sv, double x1, double x2, double y1, double y2, double mX, double mY, Quadrant q)
+    internal drawGraph(range2D r, Quadrant q)
     {
-        this.sv = sv;
-        this.x1 = x1;
-        this.x2 = x2;
-        this.y1 = y1;
-        this.y2 = y2;
-        this.mX = mX;
-        this.mY = mY;
-        this.ox = q.IsLeft || q.IsLeftUpper || q.IsLeftLower ? x2 : q.IsRight || q.IsRightUpper || q.IsRightLower ? x1 : 0.5 * (x1 + x2);
-        this.oy = q.IsLower || q.IsLeftLower || q.IsRightLower ? y2 : q.IsUpper || q.IsLeftUpper || q.IsRightUpper ? y1 : 0.5 * (y1 + y2);
+        this.r = r;
+        this.ox = q.IsLeft || q.IsLeftUpper || q.IsLeftLower ? r.x2 : q.IsRight || q.IsRightUpper || q.IsRightLower ? r.x1 : 0.5 * (r.x1 + r.x2);
+        this.oy = q.IsLower || q.IsLeftLower || q.IsRightLower ? r.y2 : q.IsUpper || q.IsLeftUpper || q.IsRightUpper ? r.y1 : 0.5 * (r.y1 + r.y2);
     }
 
-    public double transX(double x) => ox + mX * x;
-    public double transY(double y) => oy + mY * y;
-    public double X1 => (x1 - ox) / mX;
-    public double X2 => (x2 - ox) / mX;
-    public double Y1 => (y1 - oy) / mY;
-    public double Y2 => (y2 - oy) / mY;
+    public double transX(double x) => ox + r.mX * x;
+    public double transY(double y) => oy + r.mY * y;
+    public double X1 => (r.x1 - ox) / r.mX;
+    public double X2 => (r.x2 - ox) / r.mX;
+    public double Y1 => (r.y1 - oy) / r.mY;
+    public double Y2 => (r.y2 - oy) / r.mY;
 
     public void line((double, double) p1, (double, double) p2, color.stroke stroke)
     {
-        vis.polyline(sv, new[] { (this.transX(p1), this.transY(p1)), (this.transX(p2), this.transY(p2)) }, p => true, stroke);
+        vis.polyline(r.sv, new[] { (this.transX(p1), this.transY(p1)), (this.transX(p2), this.transY(p2)) }, p => true, stroke);
     }
 
     /// <summary>
@@ -46,6 +39,6 @@ public class drawGraph
     /// </summary>
     public void function(int N, color.stroke stroke, FSharpFunc<double, double> f)
     {
-        vis.polyline(sv, this.curve(f.Invoke, N), p => Math.Min(y1, y2) <= p.Item2 && p.Item2 <= Math.Max(y1, y2), stroke);
+        vis.polyline(r.sv, this.curve(f.Invoke, N), p => Math.Min(r.y1, r.y2) <= p.Item2 && p.Item2 <= Math.Max(r.y1, r.y2), stroke);
     }
 }
