@@ -28,6 +28,7 @@ public partial class graph1d {
   double[] x = new double[vmax];
   double[] y = new double[vmax];
     StreamReader reader = new StreamReader(filename);
+    try {
   // The separator is chosen once, from the first line, and then used for every line. A comma wins
   // over a tab, and space is the fallback.
   char[] sep = new char[]{' '};
@@ -52,7 +53,9 @@ public partial class graph1d {
     x[i] = colx.Invoke(arglist);
     y[i] = coly.Invoke(arglist);
   }
+    } finally {
     reader.Close();
+    }
 return new Tuple<double[],double[]>(x, y); }
   /// <summary>
   /// Unpacks the settings into canvas, interval, origin and graph size before drawing.

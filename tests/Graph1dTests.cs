@@ -54,6 +54,10 @@ public class Graph1dTests
         var space = graph1d.readdata(Path.Combine(dir, "s.txt"), c1, c2);
         Assert.Equal(new double[] { 1, 3, 5 }, space.Item1);
         Assert.Equal(new[] { 2, 4, double.NaN }, space.Item2);
+        // A caller's column closure that throws on the header line leaves the file closed.
+        var strict = FuncConvert.FromFunc<FSharpFunc<int, double>, double>(c => double.IsNaN(c.Invoke(1)) ? throw new FormatException() : c.Invoke(1));
+        Assert.Throws<FormatException>(() => graph1d.readdata(Path.Combine(dir, "c.csv"), strict, c2));
+        using (File.Open(Path.Combine(dir, "c.csv"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
     }
 
     [Fact]
