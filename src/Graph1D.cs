@@ -19,31 +19,31 @@ namespace gengraphics {
 [CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class GraphSetting: IEquatable<GraphSetting>, System.Collections.IStructuralEquatable {
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly System.Tuple<double,double> lc;
+  internal readonly System.Tuple<double,double> canvasSize;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly System.Tuple<double,double> ld;
+  internal readonly System.Tuple<double,double> interval;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly System.Tuple<double,double> le;
+  internal readonly System.Tuple<double,double> origin;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly System.Tuple<double,double> lf;
+  internal readonly System.Tuple<double,double> graphSize;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lg;
+  internal readonly double subCaptionShiftY;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lh;
+  internal readonly double subCaptionTextY;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly color.stroke li;
+  internal readonly color.stroke frameStyle;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lj;
+  internal readonly double legendPositionX;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lk;
+  internal readonly double legendPositionY;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double ll;
+  internal readonly double legendGapY;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lm;
+  internal readonly double legendmarkX;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double ln;
+  internal readonly double legendmarkY;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal readonly double lo;
+  internal readonly double legendLineLength;
   /// <summary>
   /// Item1 is the horizontal size and Item2 the vertical. makeGraph reads CanvasSize, Interval,
   /// Origin and GraphSize in that order.
@@ -51,83 +51,83 @@ public sealed class GraphSetting: IEquatable<GraphSetting>, System.Collections.I
   [CompilationMapping(SourceConstructFlags.Field, 0)]
   public Tuple<double,double> CanvasSize {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lc; }
+    get { return this.canvasSize; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 1)]
   public Tuple<double,double> Interval {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.ld; }
+    get { return this.interval; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 2)]
   public Tuple<double,double> Origin {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.le; }
+    get { return this.origin; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 3)]
   public Tuple<double,double> GraphSize {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lf; }
+    get { return this.graphSize; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 4)]
   public double SubCaptionShiftY {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lg; }
+    get { return this.subCaptionShiftY; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 5)]
   public double SubCaptionTextY {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lh; }
+    get { return this.subCaptionTextY; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 6)]
   public color.stroke FrameStyle {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.li; }
+    get { return this.frameStyle; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 7)]
   public double LegendPositionX {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lj; }
+    get { return this.legendPositionX; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 8)]
   public double LegendPositionY {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lk; }
+    get { return this.legendPositionY; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 9)]
   public double LegendGapY {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.ll; }
+    get { return this.legendGapY; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 10)]
   public double LegendmarkX {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lm; }
+    get { return this.legendmarkX; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 11)]
   public double LegendmarkY {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.ln; }
+    get { return this.legendmarkY; }
   }
   [CompilationMapping(SourceConstructFlags.Field, 12)]
   public double LegendLineLength {
     [System.Diagnostics.DebuggerNonUserCode]
-    get { return this.lo; }
+    get { return this.legendLineLength; }
   }
   [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(GraphSetting))]
   public GraphSetting(Tuple<double,double> canvasSize, Tuple<double,double> interval, Tuple<double,double> origin, Tuple<double,double> graphSize, double subCaptionShiftY, double subCaptionTextY, color.stroke frameStyle, double legendPositionX, double legendPositionY, double legendGapY, double legendmarkX, double legendmarkY, double legendLineLength) {
-    this.lc = canvasSize;
-    this.ld = interval;
-    this.le = origin;
-    this.lf = graphSize;
-    this.lg = subCaptionShiftY;
-    this.lh = subCaptionTextY;
-    this.li = frameStyle;
-    this.lj = legendPositionX;
-    this.lk = legendPositionY;
-    this.ll = legendGapY;
-    this.lm = legendmarkX;
-    this.ln = legendmarkY;
-    this.lo = legendLineLength;
+    this.canvasSize = canvasSize;
+    this.interval = interval;
+    this.origin = origin;
+    this.graphSize = graphSize;
+    this.subCaptionShiftY = subCaptionShiftY;
+    this.subCaptionTextY = subCaptionTextY;
+    this.frameStyle = frameStyle;
+    this.legendPositionX = legendPositionX;
+    this.legendPositionY = legendPositionY;
+    this.legendGapY = legendGapY;
+    this.legendmarkX = legendmarkX;
+    this.legendmarkY = legendmarkY;
+    this.legendLineLength = legendLineLength;
   }
 /// <summary>
 /// Formats with F# "%+A", so the output lists every field by name.
@@ -140,36 +140,36 @@ public override string ToString() { return Microsoft.FSharp.Core.ExtraTopLevelOp
     public int GetHashCode(System.Collections.IEqualityComparer comp) {
   if (this == null) return 0;
   int num = 0;
-      // Fields are folded in reverse declaration order, from lo back to lc. Reordering these steps
-      // gives different hash values but stays consistent with Equals.
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lo) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.ln) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lm) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.ll) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lk) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lj) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.li) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lh) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.lg) + ((num << 6) + (num >> 2)));
+      // Fields are folded in reverse declaration order, from legendLineLength back to canvasSize.
+      // Reordering these steps gives different hash values but stays consistent with Equals.
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendLineLength) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendmarkY) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendmarkX) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendGapY) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendPositionY) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.legendPositionX) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.frameStyle) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.subCaptionTextY) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, this.subCaptionShiftY) + ((num << 6) + (num >> 2)));
   {
   // Each tuple's two items are hashed separately and mixed as (h1 * 33) ^ h2 before being folded
   // in, so (1, 2) and (2, 1) usually hash differently.
-  Tuple<double,double> graphSize = this.lf;
+  Tuple<double,double> graphSize = this.graphSize;
   int first = Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, graphSize.Item1);
   num = -1640531527 + ((((first << 5) + first) ^ Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, graphSize.Item2)) + ((num << 6) + (num >> 2)));
 } 
   {
-  Tuple<double,double> origin = this.le;
+  Tuple<double,double> origin = this.origin;
   int first = Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, origin.Item1);
   num = -1640531527 + ((((first << 5) + first) ^ Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, origin.Item2)) + ((num << 6) + (num >> 2)));
 } 
   {
-  Tuple<double,double> interval = this.ld;
+  Tuple<double,double> interval = this.interval;
   int first = Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, interval.Item1);
   num = -1640531527 + ((((first << 5) + first) ^ Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, interval.Item2)) + ((num << 6) + (num >> 2)));
 } 
   {
-  Tuple<double,double> canvasSize = this.lc;
+  Tuple<double,double> canvasSize = this.canvasSize;
   int first = Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, canvasSize.Item1);
   num = -1640531527 + ((((first << 5) + first) ^ Microsoft.FSharp.Core.LanguagePrimitives.GenericHashWithComparer(comp, canvasSize.Item2)) + ((num << 6) + (num >> 2)));
 } 
@@ -182,19 +182,19 @@ public override string ToString() { return Microsoft.FSharp.Core.ExtraTopLevelOp
     public bool Equals(GraphSetting obj, System.Collections.IEqualityComparer comp) {
   if (this != null) {
       if (!(obj == null)) {
-          return this.lc.Item1 == obj.lc.Item1 && this.lc.Item2 == obj.lc.Item2
-              && this.ld.Item1 == obj.ld.Item1 && this.ld.Item2 == obj.ld.Item2
-              && this.le.Item1 == obj.le.Item1 && this.le.Item2 == obj.le.Item2
-              && this.lf.Item1 == obj.lf.Item1 && this.lf.Item2 == obj.lf.Item2
-              && this.lg == obj.lg
-              && this.lh == obj.lh
-              && LanguagePrimitives.GenericEqualityWithComparer(comp, this.li, obj.li)
-              && this.lj == obj.lj
-              && this.lk == obj.lk
-              && this.ll == obj.ll
-              && this.lm == obj.lm
-              && this.ln == obj.ln
-              && this.lo == obj.lo;
+          return this.canvasSize.Item1 == obj.canvasSize.Item1 && this.canvasSize.Item2 == obj.canvasSize.Item2
+              && this.interval.Item1 == obj.interval.Item1 && this.interval.Item2 == obj.interval.Item2
+              && this.origin.Item1 == obj.origin.Item1 && this.origin.Item2 == obj.origin.Item2
+              && this.graphSize.Item1 == obj.graphSize.Item1 && this.graphSize.Item2 == obj.graphSize.Item2
+              && this.subCaptionShiftY == obj.subCaptionShiftY
+              && this.subCaptionTextY == obj.subCaptionTextY
+              && LanguagePrimitives.GenericEqualityWithComparer(comp, this.frameStyle, obj.frameStyle)
+              && this.legendPositionX == obj.legendPositionX
+              && this.legendPositionY == obj.legendPositionY
+              && this.legendGapY == obj.legendGapY
+              && this.legendmarkX == obj.legendmarkX
+              && this.legendmarkY == obj.legendmarkY
+              && this.legendLineLength == obj.legendLineLength;
       }
       else {
           return false;
@@ -220,19 +220,19 @@ public override string ToString() { return Microsoft.FSharp.Core.ExtraTopLevelOp
     public bool Equals(GraphSetting obj) {
   if (this != null) {
       if (!(obj == null)) {
-          return LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.lc, obj.lc)
-              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.ld, obj.ld)
-              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.le, obj.le)
-              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.lf, obj.lf)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lg, obj.lg)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lh, obj.lh)
-              && LanguagePrimitives.GenericEqualityER<color.stroke>(this.li, obj.li)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lj, obj.lj)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lk, obj.lk)
-              && LanguagePrimitives.GenericEqualityER<double>(this.ll, obj.ll)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lm, obj.lm)
-              && LanguagePrimitives.GenericEqualityER<double>(this.ln, obj.ln)
-              && LanguagePrimitives.GenericEqualityER<double>(this.lo, obj.lo);
+          return LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.canvasSize, obj.canvasSize)
+              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.interval, obj.interval)
+              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.origin, obj.origin)
+              && LanguagePrimitives.GenericEqualityER<Tuple<double,double>>(this.graphSize, obj.graphSize)
+              && LanguagePrimitives.GenericEqualityER<double>(this.subCaptionShiftY, obj.subCaptionShiftY)
+              && LanguagePrimitives.GenericEqualityER<double>(this.subCaptionTextY, obj.subCaptionTextY)
+              && LanguagePrimitives.GenericEqualityER<color.stroke>(this.frameStyle, obj.frameStyle)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendPositionX, obj.legendPositionX)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendPositionY, obj.legendPositionY)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendGapY, obj.legendGapY)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendmarkX, obj.legendmarkX)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendmarkY, obj.legendmarkY)
+              && LanguagePrimitives.GenericEqualityER<double>(this.legendLineLength, obj.legendLineLength);
       }
       else {
           return false;

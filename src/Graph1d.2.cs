@@ -61,19 +61,19 @@ return new Tuple<double[],double[]>(x, y); }
   /// Unpacks the settings into canvas, interval, origin and graph size before drawing.
   /// </summary>
   public static void makeGraph(string outputdir, string filename, GraphSetting setting, FSharpFunc<FSharpFunc<Tuple<int,int>,FSharpFunc<FSharpOption<string>,FSharpFunc<GraphStyle,FSharpFunc<FSharpList<Plot>,Unit>>>>,Unit> code) {
-    Tuple<double,double> canvasSize = setting.lc;
+    Tuple<double,double> canvasSize = setting.canvasSize;
   double layoutsy = canvasSize.Item2;
   double layoutsx = canvasSize.Item1;
   {
-  Tuple<double,double> interval = setting.ld;
+  Tuple<double,double> interval = setting.interval;
   double lineg_y = interval.Item2;
   double lineg_x = interval.Item1;
   {
-  Tuple<double,double> origin = setting.le;
+  Tuple<double,double> origin = setting.origin;
   double cp_y = origin.Item2;
   double cp_x = origin.Item1;
   {
-  Tuple<double,double> graphSize = setting.lf;
+  Tuple<double,double> graphSize = setting.graphSize;
   double grasizey = graphSize.Item2;
   double grasizex = graphSize.Item1;
   // Every layout length passes through toPixel before it reaches the SVG canvas.
