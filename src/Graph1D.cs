@@ -296,9 +296,9 @@ public partial class graph1d {
   /// corner at the origin and panel (ix, iy) (ix-1, iy-1) intervals away. A legend's mark is centred
   /// LegendmarkX left of its text and LegendmarkY above the text's baseline.
   /// </summary>
-  internal static FSharpFunc<svgfilemaker, Unit> writegraph(string outputdir, GraphSetting setting, FSharpFunc<FSharpFunc<Tuple<int,int>,FSharpFunc<FSharpOption<string>,FSharpFunc<GraphStyle,FSharpFunc<FSharpList<Plot>,Unit>>>>,Unit> code, double lineg_y, double lineg_x, double cp_y, double cp_x, double grasizey, double grasizex, FSharpFunc<double,double> templates_py) {
+  internal static FSharpFunc<svgfilemaker, Unit> writegraph(string outputdir, GraphSetting setting, FSharpFunc<FSharpFunc<Tuple<int,int>,FSharpFunc<FSharpOption<string>,FSharpFunc<GraphStyle,FSharpFunc<FSharpList<Plot>,Unit>>>>,Unit> code, double lineg_y, double lineg_x, double cp_y, double cp_x, double grasizey, double grasizex, FSharpFunc<double,double> pixel) {
     return FuncConvert.FromFunc<svgfilemaker, Unit>(sv => code.Invoke(FuncConvert.FromFunc<Tuple<int,int>, FSharpOption<string>, GraphStyle, FSharpList<Plot>, Unit>((position, subcaption, style, plotlist) => {
-      Func<double, double> P = templates_py.Invoke;
+      Func<double, double> P = pixel.Invoke;
       Func<double, double, Tuple<double, double>> at = (x, y) => Tuple.Create(P(x), P(y));
       double fx = cp_x + (position.Item1 - 1) * lineg_x, fw = grasizex;
       double fy = cp_y + (position.Item2 - 1) * lineg_y, fh = grasizey;

@@ -77,11 +77,11 @@ return new Tuple<double[],double[]>(x, y); }
   double grasizey = graphSize.Item2;
   double grasizex = graphSize.Item1;
   // Every layout length passes through toPixel before it reaches the SVG canvas.
-  FSharpFunc<double,double> templates_py = toPixel;
+  FSharpFunc<double,double> pixel = toPixel;
   Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatLine<Unit>(new PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>("-----------------------------------------"));
   // Prints the target path with a backslash separator, whatever the platform.
   Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatLine<FSharpFunc<string,Unit>>(new PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>("Plot %s")).Invoke(outputdir+"\\"+filename);
-  FSharpFunc<string,Tuple<double,double>>.InvokeFast<double,FSharpFunc<FSharpFunc<svgfilemaker,Unit>,Unit>>(svgfile.make(outputdir), filename, new Tuple<double,double>(templates_py.Invoke(layoutsx), templates_py.Invoke(layoutsy)), 1.0).Invoke(writegraph(outputdir, setting, code, lineg_y, lineg_x, cp_y, cp_x, grasizey, grasizex, templates_py));
+  FSharpFunc<string,Tuple<double,double>>.InvokeFast<double,FSharpFunc<FSharpFunc<svgfilemaker,Unit>,Unit>>(svgfile.make(outputdir), filename, new Tuple<double,double>(pixel.Invoke(layoutsx), pixel.Invoke(layoutsy)), 1.0).Invoke(writegraph(outputdir, setting, code, lineg_y, lineg_x, cp_y, cp_x, grasizey, grasizex, pixel));
 }
 }
 }
