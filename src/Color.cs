@@ -101,79 +101,75 @@ namespace gengraphics {
 
     public static Tuple<byte, byte, byte> RGBColor(int tp, double re, double im, double min0, double max0, int idx) {
       // idx indexes the Gradation table directly, so an index outside it throws.
-      Tuple<string, FSharpList<Tuple<double, int, int, int>>> tuple = colorMap.Gradation[idx];
-      FSharpList<Tuple<double, int, int, int>> item = tuple.Item2;
-      string item1 = tuple.Item1;
-      double num = Math.Sqrt(re * re + im * im);
-      double num1 = Math.Atan2(im, re);
-      Tuple<double, double> tuple1;
-      if (item1.StartsWith("Wave")) {
+      Tuple<string, FSharpList<Tuple<double, int, int, int>>> entry = colorMap.Gradation[idx];
+      FSharpList<Tuple<double, int, int, int>> stops = entry.Item2;
+      string name = entry.Item1;
+      double magnitude = Math.Sqrt(re * re + im * im);
+      double phase = Math.Atan2(im, re);
+      Tuple<double, double> range;
+      if (name.StartsWith("Wave")) {
         // "Wave" schemes use a range symmetric about zero built from the larger absolute bound, so
         // min -3 and max 2 give [-3, 3]. With equal magnitudes, min0 decides.
         if (Math.Abs(max0) > Math.Abs(min0)) {
-          tuple1 = new Tuple<double, double>(-Math.Abs(max0), Math.Abs(max0));
+          range = new Tuple<double, double>(-Math.Abs(max0), Math.Abs(max0));
         }
         else {
-          tuple1 = new Tuple<double, double>(-Math.Abs(min0), Math.Abs(min0));
+          range = new Tuple<double, double>(-Math.Abs(min0), Math.Abs(min0));
         }
       }
-      else if (string.Equals(item1, "RainbowCycle")) {
+      else if (string.Equals(name, "RainbowCycle")) {
         // "RainbowCycle" always spans [-π, π], ignoring min0 and max0.
-        tuple1 = new Tuple<double, double>(-3.141592653589793, 3.141592653589793);
+        range = new Tuple<double, double>(-Math.PI, Math.PI);
       }
       else {
-        tuple1 = new Tuple<double, double>(min0, max0);
+        range = new Tuple<double, double>(min0, max0);
       }
-      Tuple<double, double> tuple2 = tuple1;
-      double item11 = tuple2.Item1;
-      double item2 = tuple2.Item2;
-      double num2;
-      Tuple<int, string> tuple3 = new Tuple<int, string>(tp, item1);
+      double min = range.Item1;
+      double max = range.Item2;
+      double value;
       // tp 1 selects the imaginary part, 2 the magnitude, 3 the phase and 4 the squared magnitude.
       // 5 selects the squared magnitude, or the phase for the complex rainbow-cycle schemes. Any
       // other value selects the real part.
-      switch (tuple3.Item1 - 1) {
+      switch (tp - 1) {
         case 0:
           {
-            num2 = im;
+            value = im;
             break;
           }
         case 1:
           {
-            num2 = num;
+            value = magnitude;
             break;
           }
         case 2:
           {
-            num2 = num1;
+            value = phase;
             break;
           }
         case 3:
           {
-            num2 = num * num;
+            value = magnitude * magnitude;
             break;
           }
         case 4:
           {
-            if (string.Equals(tuple3.Item2, "ComplexLightRainbowCycle") || string.Equals(tuple3.Item2, "ComplexVividRainbowCycle")) {
-              num2 = num1;
+            if (string.Equals(name, "ComplexLightRainbowCycle") || string.Equals(name, "ComplexVividRainbowCycle")) {
+              value = phase;
             }
             else {
-              num2 = re * re + im * im;
+              value = re * re + im * im;
             }
             break;
           }
         default:
           {
-            num2 = re;
+            value = re;
             break;
           }
       }
-      double num3 = num2;
-      double num4;
-      Tuple<int, string> tuple4 = new Tuple<int, string>(tp, item1);
+      double position;
       bool cyclic;
-      switch (tuple4.Item1 - 3) {
+      switch (tp - 3) {
         case 0:
           {
             cyclic = true;
@@ -183,78 +179,76 @@ namespace gengraphics {
           {
             // Cyclic scaling applies to phase (tp 3), or to tp 5 with the two complex
             // rainbow-cycle schemes, where phase is the selected quantity.
-            cyclic = tuple4.Item1 == 5 && (string.Equals(tuple4.Item2, "ComplexLightRainbowCycle") || string.Equals(tuple4.Item2, "ComplexVividRainbowCycle"));
+            cyclic = tp == 5 && (string.Equals(name, "ComplexLightRainbowCycle") || string.Equals(name, "ComplexVividRainbowCycle"));
             break;
           }
       }
       if (cyclic) {
-        if (num3 <= -1 * 3.141592653589793) {
-          num4 = 0;
+        if (value <= -Math.PI) {
+          position = 0;
         }
-        else if (num3 >= 3.141592653589793) {
-          num4 = 100;
+        else if (value >= Math.PI) {
+          position = 100;
         }
         else {
           // Phase in [-π, π] maps linearly onto 0..100 regardless of min0/max0, so a phase of 0
           // gives 50.
-          num4 = 100 * (num3 + 3.141592653589793) / (2 * 3.141592653589793);
+          position = 100 * (value + Math.PI) / (2 * Math.PI);
         }
       }
       else {
-        if (num3 <= item11) {
-          num4 = 0;
+        if (value <= min) {
+          position = 0;
         }
-        else if (num3 >= item2) {
-          num4 = 100;
+        else if (value >= max) {
+          position = 100;
         }
         else {
           // Linear scaling to 0..100. With min 2, max 6 and value 3, the result is 25. Values
           // outside the range clamp to 0 or 100.
-          num4 = 100 * (num3 - item11) / (item2 - item11);
+          position = 100 * (value - min) / (max - min);
         }
       }
-      double num7 = num4;
-      FSharpFunc<FSharpList<Tuple<double, int, int, int>>, Tuple<byte, byte, byte>> tuple5 = new colorMap.GradientInterpolator(num7);
-      Tuple<byte, byte, byte> tuple6 = tuple5.Invoke(item);
-      byte item12 = tuple6.Item1;
-      byte item21 = tuple6.Item2;
-      byte item3 = tuple6.Item3;
+      Tuple<byte, byte, byte> rgb = new colorMap.GradientInterpolator(position).Invoke(stops);
+      byte r = rgb.Item1;
+      byte g = rgb.Item2;
+      byte b = rgb.Item3;
       // For the "ComplexVivid" and "ComplexLight" schemes, the hue comes from the selected
       // quantity and brightness is then modulated by the magnitude.
-      if (item1.StartsWith("ComplexVivid")) {
-        if (num > item2) {
-          return new Tuple<byte, byte, byte>(item12, item21, item3);
+      if (name.StartsWith("ComplexVivid")) {
+        if (magnitude > max) {
+          return new Tuple<byte, byte, byte>(r, g, b);
         }
-        if (num < item11) {
+        if (magnitude < min) {
           return new Tuple<byte, byte, byte>(0, 0, 0);
         }
         else {
           // Brightness scales with where the magnitude sits in [min, max]. With min 0, max 4 and
           // magnitude 1, each channel is multiplied by 0.25. Magnitudes above max keep the full
           // gradient color, and those below min are black.
-          return new Tuple<byte, byte, byte>((byte)(item12 * ((num - item11) / (item2 - item11))), (byte)(item21 * ((num - item11) / (item2 - item11))), (byte)(item3 * ((num - item11) / (item2 - item11))));
+          return new Tuple<byte, byte, byte>((byte)(r * ((magnitude - min) / (max - min))), (byte)(g * ((magnitude - min) / (max - min))), (byte)(b * ((magnitude - min) / (max - min))));
         }
       }
-      else if (item1.StartsWith("ComplexLight")) {
+      else if (name.StartsWith("ComplexLight")) {
         // Any magnitude above max is drawn pure white whatever the gradient gives.
-        if (num > item2) {
+        if (magnitude > max) {
           return new Tuple<byte, byte, byte>(255, 255, 255);
         }
         // The split point is half the range's width, not its middle: with min 0 and max 2,
         // magnitudes below 1 ramp from black up to the gradient color, and those above 1 blend
         // from that color toward white.
-        if (num < 0.5 * (item2 - item11)) {
-          return new Tuple<byte, byte, byte>((byte)((num - item11) / (0.5 * (item2 - item11) - item11) * item12), (byte)((num - item11) / (0.5 * (item2 - item11) - item11) * item21), (byte)((num - item11) / (0.5 * (item2 - item11) - item11) * item3));
+        if (magnitude < 0.5 * (max - min)) {
+          return new Tuple<byte, byte, byte>((byte)((magnitude - min) / (0.5 * (max - min) - min) * r), (byte)((magnitude - min) / (0.5 * (max - min) - min) * g), (byte)((magnitude - min) / (0.5 * (max - min) - min) * b));
         }
-        else if (num >= 0.5 * (item2 - item11)) {
-          return new Tuple<byte, byte, byte>((byte)(item12 + (num - 0.5 * (item2 - item11)) / (item2 - 0.5 * (item2 - item11)) * (255 - item12)), (byte)(item21 + (num - 0.5 * (item2 - item11)) / (item2 - 0.5 * (item2 - item11)) * (255 - item21)), (byte)(item3 + (num - 0.5 * (item2 - item11)) / (item2 - 0.5 * (item2 - item11)) * (255 - item3)));
+        else if (magnitude >= 0.5 * (max - min)) {
+          return new Tuple<byte, byte, byte>((byte)(r + (magnitude - 0.5 * (max - min)) / (max - 0.5 * (max - min)) * (255 - r)), (byte)(g + (magnitude - 0.5 * (max - min)) / (max - 0.5 * (max - min)) * (255 - g)), (byte)(b + (magnitude - 0.5 * (max - min)) / (max - 0.5 * (max - min)) * (255 - b)));
         }
         else {
           return new Tuple<byte, byte, byte>(0, 0, 0);
         }
       }
       else {
-        return new Tuple<byte, byte, byte>(item12, item21, item3);
+        return new Tuple<byte, byte, byte>(r, g, b);
       }
     }
 
@@ -283,8 +277,8 @@ namespace gengraphics {
           if (lower.Item1 <= t && t <= upper.Item1) {
             // Fraction of the way between the two stops. With stops at 20 and 60 and t 30, this is
             // 0.25.
-            double num = (t - lower.Item1) / (upper.Item1 - lower.Item1);
-            return new Tuple<byte, byte, byte>((byte)(lower.Item2 + num * (double)(upper.Item2 - lower.Item2)), (byte)(lower.Item3 + num * (double)(upper.Item3 - lower.Item3)), (byte)(lower.Item4 + num * (double)(upper.Item4 - lower.Item4)));
+            double fraction = (t - lower.Item1) / (upper.Item1 - lower.Item1);
+            return new Tuple<byte, byte, byte>((byte)(lower.Item2 + fraction * (upper.Item2 - lower.Item2)), (byte)(lower.Item3 + fraction * (upper.Item3 - lower.Item3)), (byte)(lower.Item4 + fraction * (upper.Item4 - lower.Item4)));
           }
           list = next;
         }
