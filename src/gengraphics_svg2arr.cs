@@ -14,72 +14,65 @@ public class svgfilemaker_aq {
   internal double cvy;
   internal double cvx;
   /// <summary>
-  /// Tuple holds (x list, y list); Item1 is read as y and Item2 as x, so the names are swapped, but
-  /// both are passed to gensvg.polygon in matching order.
+  /// Tuple holds (x list, y list), passed to gensvg.polygon in that order.
   /// </summary>
   public void polygon(Tuple<Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>> pp, color.fill fillcolor, color.stroke strokecolor) {
-    var tuple = pp;
-    var x0 = tuple.Item2;
-    var y0 = tuple.Item1;
+    var y0 = pp.Item2;
+    var x0 = pp.Item1;
     // Each coordinate goes through a per-instance mapping before drawing; the origin shift cvx/cvy
     // is passed separately to gensvg.
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
     var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), x0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
 
-    gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
+    gensvg.polygon(this.cvx, this.cvy, this.wr, x1, y1, fillcolor, strokecolor);
   }
 
   public void polygon(Tuple<Microsoft.FSharp.Collections.FSharpList<num0>, Microsoft.FSharp.Collections.FSharpList<num0>> pp, color.fill fillcolor, color.stroke strokecolor) {
-    var tuple = pp;
-    var x0 = tuple.Item2;
-    var y0 = tuple.Item1;
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(Microsoft.FSharp.Core.FuncConvert.FromFunc<num0, num0>(v => v * Aqualis_const.D(this.scale)), y0);
+    var y0 = pp.Item2;
+    var x0 = pp.Item1;
     var x1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(Microsoft.FSharp.Core.FuncConvert.FromFunc<num0, num0>(v => v * Aqualis_const.D(this.scale)), x0);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<num0, num0>(Microsoft.FSharp.Core.FuncConvert.FromFunc<num0, num0>(v => v * Aqualis_const.D(this.scale)), y0);
 
-    gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor);
+    gensvg.polygon(this.cvx, this.cvy, this.wr, x1, y1, fillcolor, strokecolor);
   }
 
   public void polygon(Tuple<num1, num1> p, color.fill fillcolor, color.stroke strokecolor) {
-    var tuple = p;
-    var x0 = tuple.Item2;
-    var y0 = tuple.Item1;
+    var y0 = p.Item2;
+    var x0 = p.Item1;
     // With scale exactly 1.0 the arrays are handed over as they are; any other scale takes a loop
-    // over y0.size1 elements, so x0 is assumed to have at least that many.
+    // over x0.size1 elements, so y0 is assumed to have at least that many.
     if (this.scale == 1.0) {
-      gensvg.polygon(this.cvx, this.cvy, this.wr, y0, x0, fillcolor, strokecolor);
+      gensvg.polygon(this.cvx, this.cvy, this.wr, x0, y0, fillcolor, strokecolor);
     } else {
-      // The loop length comes from y0 only; a shorter x0 is not checked here.
-      scaled(y0, y0.size1, y1 => scaled(x0, y0.size1, x1 => gensvg.polygon(this.cvx, this.cvy, this.wr, y1, x1, fillcolor, strokecolor)));
+      // The loop length comes from x0 only; a shorter y0 is not checked here.
+      scaled(x0, x0.size1, x1 => scaled(y0, x0.size1, y1 => gensvg.polygon(this.cvx, this.cvy, this.wr, x1, y1, fillcolor, strokecolor)));
     }
   }
 
   /// <summary>
-  /// The tuple is (x, y, z); Item1 is named z0 and Item3 x0, and gensvg.polygon3D receives them in
-  /// that same reversed order.
+  /// The tuple is (x, y, z), passed to gensvg.polygon3D in that order.
   /// </summary>
   public void polygon3D(Tuple<Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>, Microsoft.FSharp.Collections.FSharpList<double>> pp, Setting3D p3D, color.fill fillcolor, color.stroke strokecolor) {
-    var tuple = pp;
-    var x0 = tuple.Item3;
-    var y0 = tuple.Item2;
-    var z0 = tuple.Item1;
-    var z1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), z0);
-    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
+    var z0 = pp.Item3;
+    var y0 = pp.Item2;
+    var x0 = pp.Item1;
     var x1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), x0);
-    gensvg.polygon3D(this.cvx, this.cvy, this.wr, z1, y1, x1, p3D, fillcolor, strokecolor);
+    var y1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), y0);
+    var z1 = Microsoft.FSharp.Collections.ListModule.Map<double, double>(Microsoft.FSharp.Core.FuncConvert.FromFunc<double, double>(v => v * this.scale), z0);
+    gensvg.polygon3D(this.cvx, this.cvy, this.wr, x1, y1, z1, p3D, fillcolor, strokecolor);
   }
 
   /// <summary>
   /// Like the 2D array overload, the loop length is taken from the first element's size1 alone.
   /// </summary>
   public void polygon3D(Tuple<num1, num1, num1> p, Setting3D p3D, color.fill fillcolor, color.stroke strokecolor) {
-    var tuple = p;
-    var x0 = tuple.Item3;
-    var y0 = tuple.Item2;
-    var z0 = tuple.Item1;
+    var z0 = p.Item3;
+    var y0 = p.Item2;
+    var x0 = p.Item1;
     if (this.scale == 1.0) {
-      gensvg.polygon3D(this.cvx, this.cvy, this.wr, z0, y0, x0, p3D, fillcolor, strokecolor);
+      gensvg.polygon3D(this.cvx, this.cvy, this.wr, x0, y0, z0, p3D, fillcolor, strokecolor);
     } else {
-      scaled(z0, z0.size1, z1 => scaled(y0, z0.size1, y1 => scaled(x0, z0.size1, x1 => gensvg.polygon3D(this.cvx, this.cvy, this.wr, z1, y1, x1, p3D, fillcolor, strokecolor))));
+      scaled(x0, x0.size1, x1 => scaled(y0, x0.size1, y1 => scaled(z0, x0.size1, z1 => gensvg.polygon3D(this.cvx, this.cvy, this.wr, x1, y1, z1, p3D, fillcolor, strokecolor))));
     }
   }
 
