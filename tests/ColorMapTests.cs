@@ -3,7 +3,7 @@ using gengraphics;
 using Xunit;
 
 /// <summary>
-/// J6: RGBColor through the gradation table, one case for each family of branches.
+/// RGBColor through the gradation table, one case for each family of branches.
 /// </summary>
 public class ColorMapTests
 {

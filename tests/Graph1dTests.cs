@@ -8,7 +8,7 @@ using Xunit;
 using static Svg;
 
 /// <summary>
-/// J4 and J5: readdata's columns and makeGraph's framed graphs.
+/// readdata's columns and makeGraph's framed graphs.
 /// </summary>
 public class Graph1dTests
 {

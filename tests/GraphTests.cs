@@ -8,7 +8,7 @@ using Xunit;
 using static Svg;
 
 /// <summary>
-/// J3: graph.make's panels drawn through range2D.plot and drawGraph.
+/// graph.make's panels drawn through range2D.plot and drawGraph.
 /// </summary>
 public class GraphTests
 {

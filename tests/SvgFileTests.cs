@@ -8,7 +8,7 @@ using Xunit;
 using static Svg;
 
 /// <summary>
-/// J1 and J2: svgfile.make in both forms, gensvg's paths and styles.
+/// svgfile.make in both forms, gensvg's paths and styles.
 /// </summary>
 public class SvgFileTests
 {

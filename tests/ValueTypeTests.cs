@@ -6,7 +6,7 @@ using Xunit;
 using static Svg;
 
 /// <summary>
-/// J8: the value types print, compare and hash as written.
+/// The value types print, compare and hash as written.
 /// </summary>
 public class ValueTypeTests
 {
