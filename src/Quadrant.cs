@@ -292,24 +292,21 @@ public sealed class Quadrant : IEquatable<Quadrant>, global::System.Collections.
     /// </summary>
     public int CompareTo(Quadrant obj)
     {
-        if (this == (object)null)
+        if (this == null)
         {
-            return (object)obj == null ? 0 : -1;
+            return obj == null ? 0 : -1;
         }
         
         // A null argument sorts before every position.
-        if ((object)obj == null)
+        if (obj == null)
         {
             return 1;
         }
         
-        var n = _tag;
-        var n2 = obj._tag;
-
         // Returns the tag difference rather than -1, 0 or 1. For example, Left against RightLower
         // gives 1 - 8 = -7, so callers must test only the sign. Tags stay within 0 to 8, so the
         // subtraction cannot overflow.
-        return n == n2 ? 0 : n - n2;
+        return _tag == obj._tag ? 0 : _tag - obj._tag;
     }
 
     public int CompareTo(object obj)
@@ -328,20 +325,17 @@ public sealed class Quadrant : IEquatable<Quadrant>, global::System.Collections.
         // Same cast rule as the single-argument overload: another type throws, and null passes
         // through.
         Quadrant quadrant2 = (Quadrant)obj;
-        if (this == (object)null)
+        if (this == null)
         {
-            return (object)quadrant2 == null ? 0 : -1;
+            return quadrant2 == null ? 0 : -1;
         }
         
-        if ((object)quadrant2 == null)
+        if (quadrant2 == null)
         {
             return 1;
         }
         
-        var n = _tag;
-        var n2 = quadrant2._tag;
-
-        return n == n2 ? 0 : n - n2;
+        return _tag == quadrant2._tag ? 0 : _tag - quadrant2._tag;
     }
 
     /// <summary>
@@ -350,7 +344,7 @@ public sealed class Quadrant : IEquatable<Quadrant>, global::System.Collections.
     /// </summary>
     public int GetHashCode(global::System.Collections.IEqualityComparer comp)
     {
-        if (this != (object)null)
+        if (this != null)
         {
             return _tag;
         }
@@ -369,30 +363,25 @@ public sealed class Quadrant : IEquatable<Quadrant>, global::System.Collections.
     /// </summary>
     public bool Equals(Quadrant obj, global::System.Collections.IEqualityComparer comp)
     {
-        if (this == (object)null)
+        if (this == null)
         {
-            return (object)obj == null;
+            return obj == null;
         }
         
-        if ((object)obj == null)
+        if (obj == null)
         {
             return false;
         }
         
-        var quadrant2 = obj;
-        var n = _tag;
-        var n2 = quadrant2._tag;
-
-        return n == n2;
+        return _tag == obj._tag;
     }
 
     public bool Equals(object obj, global::System.Collections.IEqualityComparer comp)
     {
-        var thisValEqualityAsLambda = this;
         // Returns false for null and for any object that is not a Quadrant, and never throws.
         if (obj is Quadrant quadrant2) 
         {
-            return thisValEqualityAsLambda.Equals(quadrant2, comp);
+            return Equals(quadrant2, comp);
         }
         
         return false;
@@ -400,21 +389,17 @@ public sealed class Quadrant : IEquatable<Quadrant>, global::System.Collections.
 
     public bool Equals(Quadrant obj)
     {
-        if (this == (object)null)
+        if (this == null)
         {
-            return (object)obj == null;
+            return obj == null;
         }
         
-        if ((object)obj == null)
+        if (obj == null)
         {
             return false;
         }
         
-        var quadrant2 = obj;
-        var n = _tag;
-        var n2 = quadrant2._tag;
-
-        return n == n2;
+        return _tag == obj._tag;
     }
 
     /// <summary>
