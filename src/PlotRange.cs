@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
-using gengraphics;
 namespace gengraphics
 {
     /// <summary>
@@ -219,8 +218,7 @@ namespace gengraphics
             if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax uc = (MinMax)this; MinMax uc_ = (MinMax)(obj); if (uc.item1 == uc_.item1) { return uc.item2 == uc_.item2; } return false; } return true; } return false; }
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            PlotRange that = this;
-            if (obj is PlotRange) { PlotRange objTyped = (PlotRange)obj; return that.Equals(objTyped, comp); } return false; }
+            if (obj is PlotRange) { PlotRange objTyped = (PlotRange)obj; return Equals(objTyped, comp); } return false; }
 
         public bool Equals(PlotRange obj)
         {

@@ -155,8 +155,7 @@ public sealed class PlotShape : IEquatable<PlotShape>, IStructuralEquatable, ICo
         {
             // The hash is the tag itself, so Circle hashes to 0 and Square to 1. A null receiver
             // also gives 0.
-            var tag = this._tag;
-            return tag;
+            return this._tag;
         }
     }
     public sealed override int GetHashCode()
@@ -174,9 +173,7 @@ public sealed class PlotShape : IEquatable<PlotShape>, IStructuralEquatable, ICo
             if (obj is null) return false;
             // Cases are equal exactly when their tags match. No case carries data, so nothing else
             // needs comparing.
-            var tag = this._tag;
-            var tag2 = obj._tag;
-            return tag == tag2;
+            return this._tag == obj._tag;
         }
     }
     public bool Equals(object obj, IEqualityComparer comp)
@@ -192,9 +189,7 @@ public sealed class PlotShape : IEquatable<PlotShape>, IStructuralEquatable, ICo
         else
         {
             if (obj is null) return false;
-            var tag = this._tag;
-            var tag2 = obj._tag;
-            return tag == tag2;
+            return this._tag == obj._tag;
         }
     }
     public sealed override bool Equals(object obj)

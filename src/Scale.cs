@@ -99,15 +99,14 @@ namespace gengraphics
         {
             // Two Scale values are equal exactly when their tags match; the comparer is ignored as
             // there is no payload.
-            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this._tag; int tag2 = obj._tag; return tag1 == tag2; }
+            if (this == null) { return (obj == null); } if (obj == null) { return false; } return this._tag == obj._tag; }
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            Scale that = this;
-            if (obj is Scale) { Scale objTyped = (Scale)obj; return that.Equals(objTyped, comp); } return false; }
+            if (obj is Scale) { Scale objTyped = (Scale)obj; return Equals(objTyped, comp); } return false; }
 
         public bool Equals(Scale obj)
         {
-            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this._tag; int tag2 = obj._tag; return tag1 == tag2; }
+            if (this == null) { return (obj == null); } if (obj == null) { return false; } return this._tag == obj._tag; }
         /// <summary>
         /// A non-Scale argument becomes null through the as cast and compares unequal.
         /// </summary>

@@ -210,11 +210,10 @@ namespace gengraphics
         public int CompareTo(object obj, global::System.Collections.IComparer comp)
         {
             // Same cast rule as CompareTo(object): another type throws, and null is allowed.
-            global::gengraphics.Setting3D setting = (global::gengraphics.Setting3D)obj;
-            global::gengraphics.Setting3D setting2 = setting;
+            global::gengraphics.Setting3D setting2 = (global::gengraphics.Setting3D)obj;
             if (this != null)
             {
-                if ((global::gengraphics.Setting3D)obj != null)
+                if (setting2 != null)
                 {
                     // Uses the supplied comparer instead of GenericComparer, but keeps the same
                     // field order as CompareTo(Setting3D) so both orderings agree on field
@@ -280,7 +279,7 @@ namespace gengraphics
                 return 1;
             }
 
-            if ((global::gengraphics.Setting3D)obj != null)
+            if (setting2 != null)
             {
                 return -1;
             }
@@ -323,27 +322,25 @@ namespace gengraphics
             {
                 if (obj != null)
                 {
-                    global::gengraphics.Setting3D setting = obj;
                     // This overload uses plain ==, so a NaN field makes two instances unequal
                     // here, unlike Equals(Setting3D). Comparer-based callers and plain Equals can
                     // therefore disagree on records holding NaN.
-                    return (dirX == setting.dirX) & (dirY == setting.dirY) & (dirZ == setting.dirZ) & (scaleX == setting.scaleX) & (scaleY == setting.scaleY) & (scaleZ == setting.scaleZ);
+                    return (dirX == obj.dirX) & (dirY == obj.dirY) & (dirZ == obj.dirZ) & (scaleX == obj.scaleX) & (scaleY == obj.scaleY) & (scaleZ == obj.scaleZ);
                 }
 
                 return false;
             }
 
-            return (object)obj == null;
+            return obj == null;
         }
 
         public bool Equals(object obj, global::System.Collections.IEqualityComparer comp)
         {
-            global::gengraphics.Setting3D setting = this;
             // Any obj that is not a Setting3D, including null, yields false rather than throwing.
-            global::gengraphics.Setting3D setting2 = (global::gengraphics.Setting3D)(obj as global::gengraphics.Setting3D);
+            global::gengraphics.Setting3D setting2 = obj as global::gengraphics.Setting3D;
             if (setting2 != null)
             {
-                return setting.Equals(setting2, comp);
+                return Equals(setting2, comp);
             }
 
             return false;
@@ -355,18 +352,16 @@ namespace gengraphics
             {
                 if (obj != null)
                 {
-                    double num = dirX;
-                    double num2 = obj.dirX;
                     // NaN never equals itself under ==. The second clause of each term makes two
                     // NaN fields count as equal, so an instance with a NaN field still equals
                     // itself and stays findable as a dictionary key.
-                    return ((num == num2) || ((num != num) && !(num2 == num2))) && ((dirY == obj.dirY) || ((dirY != dirY) && !(obj.dirY == obj.dirY))) && ((dirZ == obj.dirZ) || ((dirZ != dirZ) && !(obj.dirZ == obj.dirZ))) && ((scaleX == obj.scaleX) || ((scaleX != scaleX) && !(obj.scaleX == obj.scaleX))) && ((scaleY == obj.scaleY) || ((scaleY != scaleY) && !(obj.scaleY == obj.scaleY))) && ((scaleZ == obj.scaleZ) || ((scaleZ != scaleZ) && !(obj.scaleZ == obj.scaleZ)));
+                    return ((dirX == obj.dirX) || ((dirX != dirX) && !(obj.dirX == obj.dirX))) && ((dirY == obj.dirY) || ((dirY != dirY) && !(obj.dirY == obj.dirY))) && ((dirZ == obj.dirZ) || ((dirZ != dirZ) && !(obj.dirZ == obj.dirZ))) && ((scaleX == obj.scaleX) || ((scaleX != scaleX) && !(obj.scaleX == obj.scaleX))) && ((scaleY == obj.scaleY) || ((scaleY != scaleY) && !(obj.scaleY == obj.scaleY))) && ((scaleZ == obj.scaleZ) || ((scaleZ != scaleZ) && !(obj.scaleZ == obj.scaleZ)));
                 }
 
                 return false;
             }
 
-            return (object)obj == null;
+            return obj == null;
         }
 
         public override bool Equals(object obj)
