@@ -70,8 +70,7 @@ public sealed class Axis : IEquatable<Axis>, IStructuralEquatable, IComparable<A
             // Fields are compared in declaration order: scale first, then range, then number
             // format. The first nonzero result decides, so reordering these steps changes how axes
             // sort.
-            var comparer = LanguagePrimitives.GenericComparer;
-            num = comparer.Compare(this.scale,  obj.scale);
+            num = LanguagePrimitives.GenericComparer.Compare(this.scale, obj.scale);
             if (num < 0)
             {
                 return num;
@@ -83,8 +82,7 @@ public sealed class Axis : IEquatable<Axis>, IStructuralEquatable, IComparable<A
             }
 
             int num2;
-            var comparer2 = LanguagePrimitives.GenericComparer;
-            num2 = comparer2.Compare(this.range, obj.range);
+            num2 = LanguagePrimitives.GenericComparer.Compare(this.range, obj.range);
             if (num2 < 0)
             {
                 return num2;
@@ -96,10 +94,9 @@ public sealed class Axis : IEquatable<Axis>, IStructuralEquatable, IComparable<A
             }
 
             int num3;
-            var genericComparer = LanguagePrimitives.GenericComparer;
             // The option is compared generically. A missing format (None, held as null) orders
             // before any Some value.
-            num3 = HashCompare.GenericComparisonWithComparerIntrinsic(genericComparer, this.numFormat, obj.numFormat);
+            num3 = HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, this.numFormat, obj.numFormat);
             return num3;
         }
     }

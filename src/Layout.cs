@@ -171,8 +171,7 @@ public sealed class Layout : IEquatable<Layout>, IStructuralEquatable, IComparab
 	{
 		// "%+A" prints the record with field names and values, so the text changes when a field is
 		// added or renamed.
-		PrintfFormat<FSharpFunc<Layout, string>, Unit, string, string> format = new PrintfFormat<FSharpFunc<Layout, string>, Unit, string, string, Layout>("%+A");
-		return PrintFormatToString(format).Invoke(this);
+		return PrintFormatToString(new PrintfFormat<FSharpFunc<Layout, string>, Unit, string, string, Layout>("%+A")).Invoke(this);
 	}
 
 	/// <summary>
@@ -481,13 +480,12 @@ public sealed class Layout : IEquatable<Layout>, IStructuralEquatable, IComparab
 	/// </summary>
 	public bool Equals(object obj, IEqualityComparer comp)
 	{
-		Layout y = this;
 		Layout obj2 = obj as Layout;
 		if (obj2 is null)
 		{
 			return false;
 		}
-		return y.Equals(obj2, comp);
+		return Equals(obj2, comp);
 	}
 
 	/// <summary>

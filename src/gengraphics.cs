@@ -245,11 +245,10 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
     {
         // The cast throws for a non-null argument of another type; null passes through to the null
         // checks below.
-        var tupledArg = (GraphStyle)obj;
-        GraphStyle other = tupledArg;
+        GraphStyle other = (GraphStyle)obj;
         if (this != null)
         {
-            if ((GraphStyle)obj != null)
+            if (other != null)
             {
                 // Axes are compared through the supplied comparer, while labels still use ordinal
                 // comparison whatever comparer is passed.
@@ -286,7 +285,7 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
         }
         else
         {
-            if ((GraphStyle)obj != null)
+            if (other != null)
             {
                 return -1;
             }
@@ -302,8 +301,8 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
             // Fields are folded in reverse order, ylabel first and xaxis last, each step adding
             // the constant, the field hash and a shift mix of the running value. With num = 0 the
             // first step gives -1640531527 plus the ylabel hash.
-            num = -1640531527 + ((((object)ylabel != null) ? ((object)ylabel).GetHashCode() : 0) + ((num << 6) + (num >> 2)));
-            num = -1640531527 + ((((object)xlabel != null) ? ((object)xlabel).GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+            num = -1640531527 + (((ylabel != null) ? ylabel.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+            num = -1640531527 + (((xlabel != null) ? xlabel.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
             num = -1640531527 + (yaxis.GetHashCode(comp) + ((num << 6) + (num >> 2)));
             num = -1640531527 + (xaxis.GetHashCode(comp) + ((num << 6) + (num >> 2)));
             return num;
@@ -325,10 +324,9 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
         {
             if (obj != null)
             {
-                GraphStyle graphStyle = obj;
                 // Labels use ordinal, case-sensitive equality, and two null labels count as equal;
                 // Equals and GetHashCode must keep using the same fields or hashed lookups break.
-                if (xaxis.Equals(graphStyle.xaxis, comp) && yaxis.Equals(graphStyle.yaxis, comp) && string.Equals(xlabel, graphStyle.xlabel) && string.Equals(ylabel, graphStyle.ylabel))
+                if (xaxis.Equals(obj.xaxis, comp) && yaxis.Equals(obj.yaxis, comp) && string.Equals(xlabel, obj.xlabel) && string.Equals(ylabel, obj.ylabel))
                 {
                     return true;
                 }
@@ -346,10 +344,9 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
         {
             return true;
         }
-        GraphStyle graphStyle;
-        GraphStyle obj2 = (graphStyle = (obj as GraphStyle));
+        GraphStyle graphStyle = obj as GraphStyle;
         // Null or an object of another type is never equal to an instance.
-        if (obj2 != null)
+        if (graphStyle != null)
         {
             return Equals(graphStyle, comp);
         }
@@ -377,9 +374,8 @@ public sealed class GraphStyle : IEquatable<GraphStyle>, IStructuralEquatable, I
 
     public sealed override bool Equals(object obj)
     {
-        GraphStyle graphStyle;
-        GraphStyle obj2 = (graphStyle = (obj as GraphStyle));
-        if (obj2 != null)
+        GraphStyle graphStyle = obj as GraphStyle;
+        if (graphStyle != null)
         {
             return Equals(graphStyle);
         }
