@@ -83,18 +83,13 @@ namespace gengraphics
         {
             get
             {
-                PlotStyle style = this;
-                if (style.IsPoints)
+                if (IsPoints)
                 {
-                    PlotStyle.Points points = (PlotStyle.Points)style;
-                    PointStyle pointStyle = points.item;
-                    return pointStyle.FillStyle;
+                    return ((PlotStyle.Points)this).item.FillStyle;
                 }
-                else if (style.IsLinesPoints)
+                else if (IsLinesPoints)
                 {
-                    PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
-                    LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.Points.FillStyle;
+                    return ((PlotStyle.LinesPoints)this).item.Points.FillStyle;
                 }
                 else
                 {
@@ -109,18 +104,13 @@ namespace gengraphics
         {
             get
             {
-                PlotStyle style = this;
-                if (style.IsPoints)
+                if (IsPoints)
                 {
-                    PlotStyle.Points points = (PlotStyle.Points)style;
-                    PointStyle pointStyle = points.item;
-                    return pointStyle.StrokeStyle;
+                    return ((PlotStyle.Points)this).item.StrokeStyle;
                 }
-                else if (style.IsLinesPoints)
+                else if (IsLinesPoints)
                 {
-                    PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
-                    LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.Points.StrokeStyle;
+                    return ((PlotStyle.LinesPoints)this).item.Points.StrokeStyle;
                 }
                 else
                 {
@@ -136,28 +126,23 @@ namespace gengraphics
         {
             get
             {
-                PlotStyle style = this;
-                if (style.IsPoints)
+                if (IsPoints)
                 {
                     // Points draws no connecting line, so its line stroke is none rather than an
                     // error. Callers can read lineStroke for any style without testing the case
                     // first.
                     return color.stroke.none;
                 }
-                else if (style.IsLinesPoints)
+                else if (IsLinesPoints)
                 {
-                    PlotStyle.LinesPoints linesPoints = (PlotStyle.LinesPoints)style;
-                    LPStyle lpStyle = linesPoints.item;
-                    return lpStyle.Lines.Style;
+                    return ((PlotStyle.LinesPoints)this).item.Lines.Style;
                 }
                 else
                 {
                     // This branch takes every case that is neither Points nor LinesPoints and
                     // casts straight to Lines. A new fourth case would throw InvalidCastException
                     // here rather than reach a default.
-                    PlotStyle.Lines lines = (PlotStyle.Lines)style;
-                    LineStyle lineStyle = lines.item;
-                    return lineStyle.Style;
+                    return ((PlotStyle.Lines)this).item.Style;
                 }
             }
         }
