@@ -184,7 +184,7 @@ namespace gengraphics
         /// compare by Item1, and only when those are equal by Item2. A null receiver sorts before
         /// any instance.
         /// </summary>
-        public int CompareTo(PlotRange obj) { if (this == null) { return (obj == null) ? 0 : -1; } if (obj == null) { return 1; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax uc = (MinMax)this; MinMax uc_ = (MinMax)(obj); int res1 = Operators.Compare(uc.item1, uc_.item1); if (res1 < 0) return res1; if (res1 > 0) return res1; return Operators.Compare(uc.item2, uc_.item2); } return 0; } return tag1 - tag2; }
+        public int CompareTo(PlotRange obj) { if (this == null) { return (obj == null) ? 0 : -1; } if (obj == null) { return 1; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax thisRange = (MinMax)this; MinMax objRange = (MinMax)(obj); int result = Operators.Compare(thisRange.item1, objRange.item1); if (result < 0) return result; if (result > 0) return result; return Operators.Compare(thisRange.item2, objRange.item2); } return 0; } return tag1 - tag2; }
         public int CompareTo(object obj)
         {
             // Throws InvalidCastException when obj is not a PlotRange; null passes the cast and
@@ -195,12 +195,12 @@ namespace gengraphics
             // Same cast rule as the non-generic CompareTo: a foreign type throws rather than
             // returning an order.
             PlotRange objTyped = (PlotRange)obj;
-            if (this == null) { return ((objTyped == null) ? 0 : -1); } if (objTyped == null) { return 1; } int tag1 = this.Tag; int tag2 = objTyped.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax uc = (MinMax)this; MinMax uc_ = (MinMax)(objTyped);
+            if (this == null) { return ((objTyped == null) ? 0 : -1); } if (objTyped == null) { return 1; } int tag1 = this.Tag; int tag2 = objTyped.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax thisRange = (MinMax)this; MinMax objRange = (MinMax)(objTyped);
                 // The <, > and == tests settle every ordinary double; only when one item is NaN do
                 // all three fail and the comparer decides.
-                int res1 = (uc.item1 < uc_.item1) ? -1 : (uc.item1 > uc_.item1) ? 1 : (uc.item1 == uc_.item1) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, uc.item1, uc_.item1);
-                if (res1 < 0) return res1; if (res1 > 0) return res1;
-                return (uc.item2 < uc_.item2) ? -1 : (uc.item2 > uc_.item2) ? 1 : (uc.item2 == uc_.item2) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, uc.item2, uc_.item2); } return 0; } return tag1 - tag2; }
+                int result = (thisRange.item1 < objRange.item1) ? -1 : (thisRange.item1 > objRange.item1) ? 1 : (thisRange.item1 == objRange.item1) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisRange.item1, objRange.item1);
+                if (result < 0) return result; if (result > 0) return result;
+                return (thisRange.item2 < objRange.item2) ? -1 : (thisRange.item2 > objRange.item2) ? 1 : (thisRange.item2 == objRange.item2) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisRange.item2, objRange.item2); } return 0; } return tag1 - tag2; }
 
         /// <summary>
         /// Mixes Item2 first and then Item1 into a running value seeded with 1, so swapped limits
@@ -208,14 +208,14 @@ namespace gengraphics
         /// to 0.
         /// </summary>
         public int GetHashCode(IEqualityComparer comp)
-            { if (this == null) { return 0; } if (this is MinMax) { MinMax uc = (MinMax)this; int hash1 = 1; hash1 = ((hash1 << 6) + (hash1 >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, uc.item2)); hash1 = ((hash1 << 6) + (hash1 >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, uc.item1)); return hash1; } return (this is PlotRange.MinMax) ?(1):(0); }
+            { if (this == null) { return 0; } if (this is MinMax) { MinMax thisRange = (MinMax)this; int hash1 = 1; hash1 = ((hash1 << 6) + (hash1 >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, thisRange.item2)); hash1 = ((hash1 << 6) + (hash1 >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, thisRange.item1)); return hash1; } return (this is PlotRange.MinMax) ?(1):(0); }
         public sealed override int GetHashCode() { return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer); }
 
         public bool Equals(PlotRange obj, IEqualityComparer comp)
         {
             // Unlike the IEquatable overload, this compares items with plain ==, so MinMax(NaN, 0)
             // is not equal to another MinMax(NaN, 0) here.
-            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax uc = (MinMax)this; MinMax uc_ = (MinMax)(obj); if (uc.item1 == uc_.item1) { return uc.item2 == uc_.item2; } return false; } return true; } return false; }
+            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax thisRange = (MinMax)this; MinMax objRange = (MinMax)(obj); if (thisRange.item1 == objRange.item1) { return thisRange.item2 == objRange.item2; } return false; } return true; } return false; }
         public bool Equals(object obj, IEqualityComparer comp)
         {
             if (obj is PlotRange) { PlotRange objTyped = (PlotRange)obj; return Equals(objTyped, comp); } return false; }
@@ -225,7 +225,7 @@ namespace gengraphics
             // NaN never equals NaN under ==, so each item is also accepted when both sides are
             // NaN; without this a MinMax holding NaN would not equal itself and could be lost as a
             // dictionary key.
-            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax uc = (MinMax)this; MinMax uc_ = (MinMax)(obj); if (uc.item1 == uc_.item1 || (double.IsNaN(uc.item1) && double.IsNaN(uc_.item1))) { if (uc.item2 == uc_.item2) { return true; } else if (double.IsNaN(uc.item2) && double.IsNaN(uc_.item2)) { return true; } return false; } return false; } return true; } return false; }
+            if (this == null) { return (obj == null); } if (obj == null) { return false; } int tag1 = this.Tag; int tag2 = obj.Tag; if (tag1 == tag2) { if (this is MinMax) { MinMax thisRange = (MinMax)this; MinMax objRange = (MinMax)(obj); if (thisRange.item1 == objRange.item1 || (double.IsNaN(thisRange.item1) && double.IsNaN(objRange.item1))) { if (thisRange.item2 == objRange.item2) { return true; } else if (double.IsNaN(thisRange.item2) && double.IsNaN(objRange.item2)) { return true; } return false; } return false; } return true; } return false; }
         /// <summary>
         /// A non-PlotRange argument becomes null through the as cast, and the typed overload then
         /// returns false.
